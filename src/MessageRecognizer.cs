@@ -23,14 +23,14 @@ namespace TodoTool
 
         public static RecognizedTask Recognize(string text, IEnumerable<string> keywords)
         {
-            var found = keywords.Where(keyword => !string.IsNullOrWhiteSpace(keyword) && text.IndexOf(keyword.Trim(), StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+            var found = keywords.Where(keyword => !string.IsNullOrWhiteSpace(keyword)).Select(keyword => keyword.Trim()).Where(keyword => text.IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
             if (found.Count == 0) return null;
 
             var due = DuePattern.Matches(text).Cast<Match>().FirstOrDefault(match => match.Groups["day"].Success || match.Groups["hour"].Success);
             var title = due == null ? text : text.Remove(due.Index, due.Length);
             foreach (var keyword in found)
             {
-                title = Regex.Replace(title, Regex.Escape(keyword.Trim()), string.Empty, RegexOptions.IgnoreCase);
+                title = Regex.Replace(title, Regex.Escape(keyword), string.Empty, RegexOptions.IgnoreCase);
             }
             title = title.Trim(' ', ':', '：', ',', '，');
             if (due == null) return new RecognizedTask(title, null);
