@@ -40,7 +40,7 @@ namespace TodoTool
 
             var hour = int.Parse(due.Groups["hour"].Value);
             var period = due.Groups["period"].Value;
-            if (hour < 12 && (period == "下午" || period == "晚上")) hour += 12;
+            if (hour < 12 && (period == "下午" || period == "晚上" || (period == "中午" && hour < 11))) hour += 12;
             var minute = due.Groups["half"].Success ? 30 : due.Groups["minute"].Success ? int.Parse(due.Groups["minute"].Value) : 0;
             return new RecognizedTask(title, dueAt.AddHours(hour).AddMinutes(minute));
         }

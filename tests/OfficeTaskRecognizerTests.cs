@@ -43,8 +43,8 @@ namespace TodoTool
         {
             var today = DateTime.Today;
             Assert.Equal(
-                new[] { "整理发票|" + today.AddDays(2), "更新日报|" + today.AddHours(20).AddMinutes(30), "回复客户|" + today.AddHours(18), "fix login|" },
-                Found(false, "待办：后天 整理发票", "待办 晚上8点半 更新日报", "TODO: 今天18:00 回复客户", "todo fix login"));
+                new[] { "整理发票|" + today.AddDays(2), "更新日报|" + today.AddHours(20).AddMinutes(30), "回复客户|" + today.AddHours(18), "订餐|" + today.AddHours(13), "fix login|" },
+                Found(false, "待办：后天 整理发票", "待办 晚上8点半 更新日报", "TODO: 今天18:00 回复客户", "待办 中午1点 订餐", "todo fix login"));
         }
     }
 }
